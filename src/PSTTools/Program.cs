@@ -1,0 +1,23 @@
+#region Using Directives
+
+using System;
+using System.Windows.Forms;
+
+#endregion
+
+namespace PSTMerge
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMain());
+        }
+    }
+}
