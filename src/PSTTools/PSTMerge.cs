@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Data;
 using System.Windows.Forms;
 using System.Threading;
 using System.IO;
@@ -160,9 +161,10 @@ namespace PSTMerge
 
             int counter;
             //loop through the table of stores and see if they were selected
+            //(the grid may be sorted, so each grid row sets the store it is bound to)
             for (counter = 0; counter < this.dgStores.Rows.Count; counter++)
                 if (dgStores.Rows[counter].Selected) //if it was selected, we need to set it to be included later
-                    pstm.Stores.Rows[counter]["Include"] = true;
+                    ((DataRowView)dgStores.Rows[counter].DataBoundItem).Row["Include"] = true;
             
             //set the output store based upon the combo box that user selected
             pstm.OutputStore = comboOutput.SelectedValue.ToString();
