@@ -136,6 +136,24 @@ namespace PSTMerge
             StartMerging();            
         }
 
+        /// <summary>
+        /// Called when the form closes.  Stops a merge or dedup that is still
+        /// running, and its polling, so that no thread keeps the program alive
+        /// or touches the closed form.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            //stop the polling, so that nothing touches the closed form
+            foreach (Thread thread in new Thread[] { tRefreshMergeScreen, tRefreshDedupScreen, tDedup })
+                if (thread != null)
+                    thread.Abort();
+
+            //a merge stops by itself after the message it is copying
+            pstm.IsMerging = false;
+        }
+
         #endregion
 
         #region Merging

@@ -2,9 +2,12 @@
 
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using PSTMerge;
@@ -113,6 +116,30 @@ namespace PSTTools.Tests
             Assert.Equal(2, pstm.TotalIncludedStores);
             Assert.Equal(pstm.CurrentStoreCount, pstm.CurrentStoreIndex);
             Assert.EndsWith(Path.Combine(m_profile, "personal.pst") + ": 2 copied, 3 duplicates not copied.\r\n", pstm.StatusMessages);
+        }
+
+        [Fact]
+        public void MergeFromTheSortedGridTakesTheSelectedStoreAndEndsWithTheForm()
+        {
+            using (frmMain form = new frmMain())
+            {
+                form.Show();
+                DataGridView grid = (DataGridView)form.Controls.Find("dgStores", true)[0];
+                ((ComboBox)form.Controls.Find("comboOutput", true)[0]).SelectedIndex = 1;
+                Func<string, object> field = name => typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+                //sorted by name, descending, the grid's first row is Personal Folders, the table's last
+                grid.Sort(grid.Columns["DisplayName"], ListSortDirection.Descending);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                typeof(frmMain).GetMethod("StartMerging", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Assert.Equal(new[] { false, false, true }, ((PSTMerger)field("pstm")).Stores.Rows.Cast<DataRow>().Select(r => (bool)r["Include"]));
+
+                //closing the form ends the merge and its polling, which would otherwise wait on the closed form
+                form.Close();
+                Assert.True(((Thread)field("tRefreshMergeScreen")).Join(5000));
+                Assert.True(((Thread)field("tMerge")).Join(5000));
+            }
         }
 
         [Fact]
