@@ -257,6 +257,8 @@ namespace PSTMerge
             //make sure we update the pstm object so its looping can 
             //stop
             pstm.IsMerging = false;
+            //let the merge finish the message it is copying, so that no half-made copy is left
+            tMerge.Join();
             tMerge.Abort();
             tRefreshMergeScreen.Abort();
 
