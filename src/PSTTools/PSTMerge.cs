@@ -145,7 +145,7 @@ namespace PSTMerge
         /// <param name="e"></param>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            //stop the polling, so that nothing touches the closed form
+            //stop the polling and a dedup, so that nothing touches the closed form
             foreach (Thread thread in new Thread[] { tRefreshMergeScreen, tRefreshDedupScreen, tDedup })
                 if (thread != null)
                     thread.Abort();
