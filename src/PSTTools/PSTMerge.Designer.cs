@@ -75,7 +75,7 @@ namespace PSTMerge
             this.btnMerge.TabIndex = 4;
             this.btnMerge.Text = "Start Merge";
             this.btnMerge.UseVisualStyleBackColor = true;
-            this.btnMerge.Click += new System.EventHandler(this.button3_Click);
+            this.btnMerge.Click += new System.EventHandler(this.btnMerge_Click);
             // 
             // txtStatus
             // 

@@ -117,7 +117,7 @@ namespace PSTMerge
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void button3_Click(object sender, EventArgs e)
+        private void btnMerge_Click(object sender, EventArgs e)
         {
             //check to make sure some PSTs have been enumerated, and there
             //are at least 2 PSTs in the list.  If not, tell the user to 
